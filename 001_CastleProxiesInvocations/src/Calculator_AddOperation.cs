@@ -1,5 +1,5 @@
 using System;
-using Castle.Core.Interceptor;
+using Castle.DynamicProxy.Internal;
 using Castle.DynamicProxy;
 
 namespace Castle.Proxies.Invocations {
@@ -8,7 +8,7 @@ namespace Castle.Proxies.Invocations {
 		public Calculator_AddOperation(Type targetType, object proxy, IInterceptor[] interceptors, System.Reflection.MethodInfo proxiedMethod, object[] arguments) : base(targetType, proxy, interceptors, proxiedMethod, arguments) {
 		}
 
-		public override void InvokeMethodOnTarget() {
+		protected override void InvokeMethodOnTarget() {
 			// Casts unbox the two stored arguments, so each must be a boxed int; anything else
 			// throws InvalidCastException.
 			int result = (proxyObject as CalculatorProxy).AddOperation_callback((int)(GetArgumentValue(0)), (int)(GetArgumentValue(1)));

@@ -7,12 +7,12 @@ namespace Castle.Proxies
     
     [System.Serializable()]
     [System.Xml.Serialization.XmlInclude(typeof(global::CalculatorLib.Calculator))]
-    public class CalculatorProxy : global::CalculatorLib.Calculator, Castle.Core.Interceptor.IProxyTargetAccessor
+    public class CalculatorProxy : global::CalculatorLib.Calculator, Castle.DynamicProxy.IProxyTargetAccessor
     {
         public static Castle.DynamicProxy.ProxyGenerationOptions proxyGenerationOptions;
         
         [System.Xml.Serialization.XmlIgnore()]
-        public Castle.Core.Interceptor.IInterceptor[] __interceptors;
+        public Castle.DynamicProxy.IInterceptor[] __interceptors;
         
         public static System.Reflection.MethodInfo token_AddOperation;
 
@@ -36,7 +36,7 @@ namespace Castle.Proxies
         /// Calls the base addition directly, skipping the interceptor chain; routing through
         /// AddOperation here would intercept again without end.
         /// </summary>
-        public override int AddOperation_callback(int p1, int p2)
+        public int AddOperation_callback(int p1, int p2)
         {
             return base.AddOperation(p1, p2);
         }
@@ -46,7 +46,7 @@ namespace Castle.Proxies
             Castle.Proxies.Invocations.Calculator_AddOperation invocation;
             System.Type type;
             CalculatorProxy proxy;
-            Castle.Core.Interceptor.IInterceptor[] interceptors;
+            Castle.DynamicProxy.IInterceptor[] interceptors;
             System.Reflection.MethodInfo method;
             object[] args;
             type = typeof(global::CalculatorLib.Calculator);
@@ -65,19 +65,19 @@ namespace Castle.Proxies
             return ((int)(((Castle.DynamicProxy.AbstractInvocation)(invocation)).ReturnValue));
         }
         
-        public override object DynProxyGetTarget()
+        public object DynProxyGetTarget()
         {
             // The proxy is its own target, since it derives from Calculator.
             return this;
         }
         
-        public override Castle.Core.Interceptor.IInterceptor[] GetInterceptors()
+        public Castle.DynamicProxy.IInterceptor[] GetInterceptors()
         {
             return this.__interceptors;
         }
 
         [System.Diagnostics.DebuggerHiddenAttribute()]
-        public CalculatorProxy(Castle.Core.Interceptor.IInterceptor[] interceptors) : 
+        public CalculatorProxy(Castle.DynamicProxy.IInterceptor[] interceptors) : 
                 base()
         {
             // The caller's array is kept by reference, so later changes to it affect this proxy.
@@ -89,8 +89,8 @@ namespace Castle.Proxies
                 base()
         {
             // With no interceptors given, a single StandardInterceptor passes each call through.
-            this.__interceptors = new Castle.Core.Interceptor.IInterceptor[1];
-            this.__interceptors[0] = new Castle.Core.Interceptor.StandardInterceptor();
+            this.__interceptors = new Castle.DynamicProxy.IInterceptor[1];
+            this.__interceptors[0] = new Castle.DynamicProxy.StandardInterceptor();
         }
     }
 }
