@@ -59,10 +59,10 @@ namespace Castle.Proxies
             args[0] = ((object)(p1));
             args[1] = ((object)(p2));
             invocation = new Castle.Proxies.Invocations.Calculator_AddOperation(type, proxy, interceptors, method, args);
-            ((Castle.DynamicProxy.AbstractInvocation)(invocation)).Proceed();
+            invocation.Proceed();
             // Unboxing requires ReturnValue to be a boxed int; if an interceptor leaves it null,
             // this cast throws.
-            return ((int)(((Castle.DynamicProxy.AbstractInvocation)(invocation)).ReturnValue));
+            return (int)invocation.ReturnValue;
         }
         
         public object DynProxyGetTarget()
